@@ -41,9 +41,7 @@ public class DataManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey is true on every frame the key is held, so onBackPressed repeats for each of
-        // those frames.
-        if (Input.GetKey(KeyCode.Menu) || Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Menu) || Input.GetKeyDown(KeyCode.Escape))
         {
             AdManagerAndriod.onBackPressed();
         }
@@ -94,9 +92,6 @@ public class DataManager : MonoBehaviour
     public void chargeSuccess(string result)
     {
         Debug.LogWarning("=======charge success===="+ result);
-        // Payment is reported before parsing, so it is logged for every callback whatever its
-        // product or status.
-        Umeng.GA.Pay(20, Umeng.GA.PaySource.Source10, 20);
         // The result is expected as "product;status", e.g. carUpgrade + ";1" succeeds and any
         // other number hides the pack. A missing second field throws IndexOutOfRangeException and
         // a non-numeric one throws FormatException.
@@ -106,6 +101,7 @@ public class DataManager : MonoBehaviour
             int content = Convert.ToInt32(pProductAmount[1]);
             if (content == 1)
             {
+                Umeng.GA.Pay(20, Umeng.GA.PaySource.Source10, 20);
                 GiftPackageControllor.Instance.GetGiftPayCallBack("Success");
             }
             else

@@ -1,0 +1,5 @@
+public class Cheats
+{
+    public static string version;
+    public static bool isGetVersion;
+}

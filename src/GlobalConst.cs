@@ -1,0 +1,4 @@
+public class GlobalConst
+{
+    public const string carUpgrade = "carUpgrade";
+}
