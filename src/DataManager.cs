@@ -98,8 +98,7 @@ public class DataManager : MonoBehaviour
         string[] pProductAmount = result.Split(';');
         if (pProductAmount[0] == GlobalConst.carUpgrade)
         {
-            int content = Convert.ToInt32(pProductAmount[1]);
-            if (content == 1)
+            if (Convert.ToInt32(pProductAmount[1]) == 1)
             {
                 Umeng.GA.Pay(20, Umeng.GA.PaySource.Source10, 20);
                 GiftPackageControllor.Instance.GetGiftPayCallBack("Success");
